@@ -213,6 +213,16 @@ namespace Tourism
             txtAgreementAmount.Text = "";
         }
 
+        protected void btnReset_Click(object sender, EventArgs e)
+        {
+            ClearForm();
+        }
+
+        protected void btnBack_Click(object sender, EventArgs e)
+        {
+            Response.Redirect("Dashboard.aspx");
+        }
+
         /// <summary>
         /// Needs AutoPostBack on the district list to fire; selecting the placeholder loads blocks
         /// for code "0".
