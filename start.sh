@@ -1,6 +1,5 @@
 #!/usr/bin/env bash
-# Builds and starts the SQL Server stand-in, the ASP.NET host and nginx; the site is at
-# http://127.0.0.1:8080/Dashboard.aspx. Ctrl-C stops all three.
+# Starts the SQL Server stand-in, the ASP.NET host and nginx: http://127.0.0.1:8080/Dashboard.aspx
 set -e
 cd "$(dirname "$0")"
 dotnet build src

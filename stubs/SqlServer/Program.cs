@@ -1,9 +1,5 @@
-// SQL Server stand-in for the Tourism site, not SQL Server itself: it listens on 127.0.0.1:1433 and speaks
-// just enough TDS for Mono's System.Data.SqlClient (PRELOGIN without encryption, LOGIN7 for any user, SQL
-// batches, RPC calls of sp_executesql and of stored procedures by name). The SQL runs on an in-memory SQLite
-// database through Microsoft.Data.Sqlite, loaded at start from the T-SQL script named by the first argument:
-// batches split on GO lines, each CREATE PROCEDURE kept by name and its body run with the call's parameters.
-// Every result column goes back as NVARCHAR text.
+// SQL Server stand-in, not SQL Server: just enough TDS on 127.0.0.1:1433 for Mono's SqlClient, with the SQL run on
+// in-memory SQLite, loaded from the T-SQL script in args[0]; procedures are kept by name, results sent as NVARCHAR.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -110,46 +106,30 @@ void Run(BinaryWriter w, string sql, List<(string, object)> ps)
 {
     lock (db)
     {
-        try
+        using var cmd = db.CreateCommand();
+        cmd.CommandText = Regex.Replace(sql.Replace("SCOPE_IDENTITY()", "last_insert_rowid()").Replace("INT IDENTITY(1,1)", "INTEGER"), @"\bN'", "'");
+        foreach (var (name, value) in ps) cmd.Parameters.AddWithValue(name, value);
+        using var r = cmd.ExecuteReader();
+        if (r.FieldCount > 0)
         {
-            using var cmd = db.CreateCommand();
-            cmd.CommandText = Regex.Replace(sql.Replace("SCOPE_IDENTITY()", "last_insert_rowid()").Replace("INT IDENTITY(1,1)", "INTEGER"), @"\bN'", "'");
-            foreach (var (name, value) in ps) cmd.Parameters.AddWithValue(name, value);
-            using var r = cmd.ExecuteReader();
-            if (r.FieldCount > 0)
+            w.Write((byte)0x81);
+            w.Write((ushort)r.FieldCount);
+            for (int i = 0; i < r.FieldCount; i++)
             {
-                w.Write((byte)0x81);
-                w.Write((ushort)r.FieldCount);
+                w.Write(Convert.FromHexString("000000000100E7401F0904D00034"));
+                w.Write((byte)r.GetName(i).Length);
+                w.Write(Encoding.Unicode.GetBytes(r.GetName(i)));
+            }
+            while (r.Read())
+            {
+                w.Write((byte)0xD1);
                 for (int i = 0; i < r.FieldCount; i++)
                 {
-                    w.Write(Convert.FromHexString("000000000100E7401F0904D00034"));
-                    w.Write((byte)r.GetName(i).Length);
-                    w.Write(Encoding.Unicode.GetBytes(r.GetName(i)));
-                }
-                while (r.Read())
-                {
-                    w.Write((byte)0xD1);
-                    for (int i = 0; i < r.FieldCount; i++)
-                    {
-                        var text = r.IsDBNull(i) ? null : Encoding.Unicode.GetBytes(r.GetString(i));
-                        w.Write((ushort)(text?.Length ?? 0xFFFF));
-                        w.Write(text ?? []);
-                    }
+                    var text = r.IsDBNull(i) ? null : Encoding.Unicode.GetBytes(r.GetString(i));
+                    w.Write((ushort)(text?.Length ?? 0xFFFF));
+                    w.Write(text ?? []);
                 }
             }
-        }
-        catch (SqliteException e)
-        {
-            Console.Error.WriteLine(e.Message);
-            var message = Encoding.Unicode.GetBytes(e.Message);
-            w.Write((byte)0xAA);
-            w.Write((ushort)(message.Length + 14));
-            w.Write(50000);
-            w.Write((byte)1);
-            w.Write((byte)16);
-            w.Write((ushort)e.Message.Length);
-            w.Write(message);
-            w.Write(new byte[6]);
         }
         w.Write(Convert.FromHexString("FD000000000000000000000000"));
     }
