@@ -1,6 +1,5 @@
 #!/usr/bin/env bash
-# Starts the site as start.sh does and drives its pages over HTTP as a browser would: each post sends back
-# the page's hidden fields with the fields a user fills in. Prints "N passed, N failed".
+# Starts the site as start.sh does and drives its pages over HTTP as a browser would; prints "N passed, N failed".
 cd "$(dirname "$0")"
 ./start.sh > /tmp/tourism-test.log 2>&1 &
 trap "kill $!; wait" EXIT
@@ -38,6 +37,8 @@ post "${m}ddlYear=1" "${m}ddlDistrict=230" "${m}ddlBlock=2" "${m}txtProjectName=
 check "a full form saves as scheme 1" has "alert\('Record Saved Successfully. Scheme Code : 1'\)"
 check "the saved form is cleared" lacks 'value="Ghat"|selected="selected" value="[1-9]'
 post "__EVENTTARGET=${m}ddlDistrict" "${m}ddlDistrict=240"
+post "${m}ddlYear=3" "${m}ddlDistrict=240" "${m}ddlBlock=3" "${m}txtProjectName=Vihar" "${m}txtApprovalAmount=abc" "${m}btnSave=Save"
+check "an amount that is not a number stops the save" has 'value="abc"'
 post "${m}ddlYear=3" "${m}ddlDistrict=240" "${m}ddlBlock=3" "${m}txtProjectName=Vihar" "${m}txtApprovalAmount=1500.50" \
     "${m}txtApprovalDate=2026-04-01" "${m}btnSave=Save"
 check "amount and date saved with the next scheme code" has "Scheme Code : 2'"
@@ -49,6 +50,8 @@ check "back returns to the dashboard" has '<h2>Dashboard</h2>'
 
 open WorkCreation.aspx
 check "work creation lists the saved schemes and work types" has '<option value="1">Ghat</option><option value="2">Vihar</option>.*-- कार्य प्रकार चुनें --</option><option value="1">भवन निर्माण</option>'
+post "${m}ddlProject=2" "${m}txtStartDate=31/31/2026" "${m}btnSave=Save"
+check "a date that is not a date stops the work's save" has 'txtStartDate" /><span[^>]*>\*<'
 post "${m}ddlProject=2" "${m}ddlWorkType=1" "${m}txtWork=Hall" "${m}txtCost=250000" "${m}txtStartDate=2026-05-01" "${m}btnSave=Save"
 check "a work saves as work 1" has "alert\('Record Saved Successfully. Work Code : 1'\)"
 check "the saved work form is cleared" lacks 'value="Hall"|selected="selected" value="[1-9]'

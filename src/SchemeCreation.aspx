@@ -13,14 +13,20 @@
     संवेदक मोबाइल <asp:TextBox ID="txtContractorMobile" runat="server" /><br />
     एजेंसी का नाम <asp:TextBox ID="txtAgencyName" runat="server" /><br />
     एजेंसी मोबाइल <asp:TextBox ID="txtAgencyMobile" runat="server" /><br />
-    स्वीकृत राशि <asp:TextBox ID="txtApprovalAmount" runat="server" /><br />
-    स्वीकृति तिथि <asp:TextBox ID="txtApprovalDate" runat="server" TextMode="Date" /><br />
+    स्वीकृत राशि <asp:TextBox ID="txtApprovalAmount" runat="server" />
+    <asp:CompareValidator runat="server" ControlToValidate="txtApprovalAmount" Operator="DataTypeCheck" Type="Currency" ErrorMessage="*" /><br />
+    स्वीकृति तिथि <asp:TextBox ID="txtApprovalDate" runat="server" TextMode="Date" />
+    <asp:CompareValidator runat="server" ControlToValidate="txtApprovalDate" Operator="DataTypeCheck" Type="Date" ErrorMessage="*" /><br />
     पत्रांक <asp:TextBox ID="txtLetterNo" runat="server" /><br />
     एकरारनामा संख्या <asp:TextBox ID="txtAgreementNo" runat="server" /><br />
-    एकरारनामा तिथि <asp:TextBox ID="txtAgreementDate" runat="server" TextMode="Date" /><br />
-    कार्य आरंभ तिथि <asp:TextBox ID="txtWorkStartDate" runat="server" TextMode="Date" /><br />
-    कार्य समाप्ति तिथि <asp:TextBox ID="txtWorkEndDate" runat="server" TextMode="Date" /><br />
-    एकरारनामा राशि <asp:TextBox ID="txtAgreementAmount" runat="server" /><br />
+    एकरारनामा तिथि <asp:TextBox ID="txtAgreementDate" runat="server" TextMode="Date" />
+    <asp:CompareValidator runat="server" ControlToValidate="txtAgreementDate" Operator="DataTypeCheck" Type="Date" ErrorMessage="*" /><br />
+    कार्य आरंभ तिथि <asp:TextBox ID="txtWorkStartDate" runat="server" TextMode="Date" />
+    <asp:CompareValidator runat="server" ControlToValidate="txtWorkStartDate" Operator="DataTypeCheck" Type="Date" ErrorMessage="*" /><br />
+    कार्य समाप्ति तिथि <asp:TextBox ID="txtWorkEndDate" runat="server" TextMode="Date" />
+    <asp:CompareValidator runat="server" ControlToValidate="txtWorkEndDate" Operator="DataTypeCheck" Type="Date" ErrorMessage="*" /><br />
+    एकरारनामा राशि <asp:TextBox ID="txtAgreementAmount" runat="server" />
+    <asp:CompareValidator runat="server" ControlToValidate="txtAgreementAmount" Operator="DataTypeCheck" Type="Currency" ErrorMessage="*" /><br />
     <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
     <asp:Button ID="btnReset" runat="server" Text="Reset" OnClick="btnReset_Click" CausesValidation="false" />
     <asp:Button ID="btnBack" runat="server" Text="Back" OnClick="btnBack_Click" CausesValidation="false" />

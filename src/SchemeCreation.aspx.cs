@@ -146,8 +146,8 @@ namespace Tourism
                     cmd.Parameters.AddWithValue("@AgencyName", txtAgencyName.Text.Trim());
                     cmd.Parameters.AddWithValue("@AgencyMobile", txtAgencyMobile.Text.Trim());
 
-                    // Blank amount and date boxes become database NULL; non-blank text that cannot
-                    // be parsed makes Convert throw before the procedure runs.
+                    // Blank amount and date boxes become database NULL; other text has passed the
+                    // page's type checks, so Convert can parse it.
                     cmd.Parameters.AddWithValue("@ApprovalAmount",
                         string.IsNullOrWhiteSpace(txtApprovalAmount.Text) ? DBNull.Value : (object)Convert.ToDecimal(txtApprovalAmount.Text));
 

@@ -52,6 +52,9 @@ namespace Tourism
         /// </summary>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
+
             string cs = ConfigurationManager.ConnectionStrings["constrTou"].ConnectionString;
 
             using (SqlConnection con = new SqlConnection(cs))
