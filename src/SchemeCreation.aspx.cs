@@ -229,7 +229,7 @@ namespace Tourism
         /// </summary>
         protected void ddlDistrict_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BindBlock(ddlDistrict.SelectedValue.ToString());
+            BindBlock(ddlDistrict.SelectedValue);
 
            
         }
